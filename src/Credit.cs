@@ -17,9 +17,8 @@ public class Credit : MonoBehaviour
         // Moves the credits up one world unit every frame, so the scroll speed follows the frame
         // rate.
         transform.position += new Vector3(0, 1, 0);
-        // Escape closes the credits, shows the other object and starts its audio. This repeats on
-        // every frame the key is held.
-        if (Input.GetKey("escape"))
+        // Escape closes the credits, shows the other object and starts its audio, once per press.
+        if (Input.GetKeyDown("escape"))
         {
             a.SetActive(false);
             b.SetActive(true);

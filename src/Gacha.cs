@@ -106,11 +106,12 @@ public class Gacha : MonoBehaviour
     }
 
     /// <summary>
-    /// Per-second gold roll. It uses the same odds as the attack roll.
+    /// Per-second gold roll. It uses the same odds as the attack roll. Nothing happens until
+    /// per-second gold has been bought on main, since no multiplier can raise 0.
     /// </summary>
     public void pergacha()
     {
-        if (main.GetComponent<InGame>().gold >= gacha2)
+        if (main.GetComponent<InGame>().gold >= gacha2 && main.GetComponent<InGame>().secondgold > 0)
 
         {
 
@@ -119,8 +120,7 @@ public class Gacha : MonoBehaviour
             // The cost grows fivefold after each roll: 10000, 50000, 250000.
             gacha2 *= 5;
             success.GetComponent<AudioSource>().Play();
-            // This draws 1..100, since the maximum is exclusive. A multiplier cannot raise
-            // per-second gold that is still 0.
+            // This draws 1..100, since the maximum is exclusive.
             int gachadgowm = Random.Range(1, 101);
             if (gachadgowm >= 1 && gachadgowm <= 50)
             {

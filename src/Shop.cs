@@ -3,10 +3,10 @@ using UnityEngine.UI;
 public class Shop : MonoBehaviour
 {
     /// <summary>
-    /// This instance is created with new rather than taken from the scene, so its Text fields have
-    /// not been assigned in the inspector.
+    /// The InGame component of main, assigned in the inspector, whose gold, attack and per-second
+    /// values are shown.
     /// </summary>
-    InGame InGame = new InGame();
+    public InGame InGame;
 
     public Text goldnow;
     public Text goldpersec;
@@ -18,11 +18,9 @@ public class Shop : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // With the null-conditional operator, each line shows only its label when the referenced
-        // field is null.
-        goldnow.text = "현재 보유 골드 : " + InGame.numTxt?.ToString();
-        goldperclk.text = "현재 클릭당 공격력 : " + InGame.perTxt?.ToString();
-        goldpersec.text = "현재 초당 획득 골드 : " + InGame.autoTxt?.ToString();
+        goldnow.text = "현재 보유 골드 : " + InGame.gold.ToString("F1");
+        goldperclk.text = "현재 클릭당 공격력 : " + InGame.perclick.ToString("F1");
+        goldpersec.text = "현재 초당 획득 골드 : " + InGame.secondgold.ToString("F1");
     }
 
     // Update is called once per frame

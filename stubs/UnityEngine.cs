@@ -131,7 +131,8 @@ namespace UnityEngine
     {
         internal static string heldKey;
 
-        public static bool GetKey(string name) => name == heldKey;
+        // The host holds a key down for one frame, so that frame is the one it goes down in.
+        public static bool GetKeyDown(string name) => name == heldKey;
     }
 
     public static class Random

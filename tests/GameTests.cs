@@ -185,6 +185,8 @@ public class GameTests
         StartGame();
         scene.Click("shopclick");
         game.gold = 10000;
+        scene.Click("pergacha");
+        Assert.Equal(10000, game.gold);
         game.secondgold = 1;
         scene.Click("pergacha");
         Assert.Equal(0, game.gold);
