@@ -70,14 +70,14 @@ public class Gacha : MonoBehaviour
             success.GetComponent<AudioSource>().Play();
             // The integer Random.Range excludes its maximum, so this draws 1..100. The odds are
             // 50% nothing, 30% x1.2, 15% x1.5 and 5% x2.
-            int gachadgowm = Random.Range(1, 101);
-            if (gachadgowm >= 1 && gachadgowm <= 50)
+            int random = Random.Range(1, 101);
+            if (random >= 1 && random <= 50)
             {
                 time = 0;
                 assignment.text = "강화를 시도했으나 아무 일도 일어나지 않았습니다 ㅠㅠ";
                 goldperclk.text = "현재 클릭당 공격력 : " + main.GetComponent<InGame>().perclick.ToString("F1");
             }
-            if (gachadgowm > 50 && gachadgowm <= 80)
+            if (random > 50 && random <= 80)
             {
                 time = 0;
                 assignment.text = "공격력이 1.2배 되었습니다! 야호! ";
@@ -85,7 +85,7 @@ public class Gacha : MonoBehaviour
                 goldperclk.text = "현재 공격력 : " + main.GetComponent<InGame>().perclick.ToString("F1");
             }
 
-            if (gachadgowm > 80 && gachadgowm <= 95)
+            if (random > 80 && random <= 95)
             {
                 time = 0;
                 assignment.text = "공격력이 1.5배 되었습니다! 대박! ";
@@ -93,7 +93,7 @@ public class Gacha : MonoBehaviour
                 goldperclk.text = "현재 공격력 : " + main.GetComponent<InGame>().perclick.ToString("F1");
             }
 
-            if (gachadgowm > 95)
+            if (random > 95)
             {
                 time = 0;
                 assignment.text = "공격력이 2배 되었습니다! 초대박!!!! ";
@@ -121,14 +121,14 @@ public class Gacha : MonoBehaviour
             gacha2 *= 5;
             success.GetComponent<AudioSource>().Play();
             // This draws 1..100, since the maximum is exclusive.
-            int gachadgowm = Random.Range(1, 101);
-            if (gachadgowm >= 1 && gachadgowm <= 50)
+            int random = Random.Range(1, 101);
+            if (random >= 1 && random <= 50)
             {
                 time = 0;
                 assignment.text = "강화를 시도했으나 아무 일도 일어나지 않았습니다 ㅠㅠ";
                 goldpersec.text = "현재 초당 획득 골드 : " + main.GetComponent<InGame>().secondgold.ToString("F1");
             }
-            if (gachadgowm > 50 && gachadgowm <= 80)
+            if (random > 50 && random <= 80)
             {
                 time = 0;
                 assignment.text = "초당 획득 골드가 1.2배 되었습니다! 야호! ";
@@ -136,7 +136,7 @@ public class Gacha : MonoBehaviour
                 goldpersec.text = "현재 초당 획득 골드 : " + main.GetComponent<InGame>().secondgold.ToString("F1");
             }
 
-            if (gachadgowm > 80 && gachadgowm <= 95)
+            if (random > 80 && random <= 95)
             {
                 time = 0;
                 assignment.text = "초당 획득 골드가 1.5배 되었습니다! 대박! ";
@@ -144,7 +144,7 @@ public class Gacha : MonoBehaviour
                 goldpersec.text = "현재 초당 획득 골드 : " + main.GetComponent<InGame>().secondgold.ToString("F1");
             }
 
-            if (gachadgowm > 95)
+            if (random > 95)
             {
                 time = 0;
                 assignment.text = "초당 획득 골드가 2배 되었습니다! 초대박!!!! ";
